@@ -51,8 +51,8 @@ namespace DictionaryEditor
             this.gridGroup.SelectedItem = this.gridGroup.Items[newRowIndex];
 
             // The container is only generated once the row is realized, so ScrollIntoView must run
-            // first; this cast is to DataGridRow, so a null container from an unrealized row would
-            // fail on MoveFocus.
+            // first and UpdateLayout must realize the row; this cast is to DataGridRow.
+            this.gridGroup.UpdateLayout();
             var rowContainer = (DataGridRow)this.gridGroup.ItemContainerGenerator.ContainerFromItem(this.gridGroup.Items[newRowIndex]);
             rowContainer.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
 
