@@ -23,10 +23,10 @@ namespace DictionaryEditor
             ObjectDataProvider obj = this.FindResource("DrugsProvider") as ObjectDataProvider;
             if (obj != null && dg != null)
             {
-                string item = dg.SelectedValue != null ? dg.SelectedValue.ToString() : "";
+                string groupId = dg.SelectedValue != null ? dg.SelectedValue.ToString() : "";
                 // Changing the parameter makes the provider requery, so the drug grid follows the
                 // selected group; no selection passes an empty string.
-                obj.MethodParameters[0] = item;
+                obj.MethodParameters[0] = groupId;
             }
         }
 
